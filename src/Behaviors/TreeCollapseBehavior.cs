@@ -22,7 +22,7 @@ namespace Behaviors
         {
             base.OnAttached();
 
-            this.objTreeView = this.AssociatedObject;
+            this.objTreeView = (TreeView)this.AssociatedObject;
         }
 
         protected override void Invoke(object parameter)

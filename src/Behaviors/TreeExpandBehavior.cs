@@ -26,6 +26,7 @@ namespace Behaviors
             base.OnAttached();
             // Keeps the attached tree so SelectNode can read its DataContext and force layout.
             objTreeView = (TreeView)this.AssociatedObject;
+            objTreeView.Loaded += objTreeView_Loaded;
         }
 
         /// <summary>
@@ -70,7 +71,7 @@ namespace Behaviors
                     objCat = Cat.AllChildren().Where(objCategory => objCategory.IsSelected).FirstOrDefault();
                     if (objCat != null)
                     {
-                        TreeViewItem objTreeViewItem = (TreeViewItem)this.AssociatedObject.ItemContainerGenerator.ContainerFromItem(Cat);
+                        TreeViewItem objTreeViewItem = (TreeViewItem)((TreeView)this.AssociatedObject).ItemContainerGenerator.ContainerFromItem(Cat);
                         objTreeViewItem.IsExpanded = true;
                         // Expanding generates the child containers only after a layout pass;
                         // without it, ContainerFromItem finds nothing for the children in
