@@ -71,13 +71,16 @@ namespace Behaviors
                     objCat = Cat.AllChildren().Where(objCategory => objCategory.IsSelected).FirstOrDefault();
                     if (objCat != null)
                     {
-                        TreeViewItem objTreeViewItem = (TreeViewItem)((TreeView)this.AssociatedObject).ItemContainerGenerator.ContainerFromItem(Cat);
-                        objTreeViewItem.IsExpanded = true;
-                        // Expanding generates the child containers only after a layout pass;
-                        // without it, ContainerFromItem finds nothing for the children in
-                        // ExpandChildNode.
-                        objTreeView.UpdateLayout();
-                        ExpandChildNode(objTreeViewItem, Cat);
+                        TreeViewItem objTreeViewItem = ((TreeView)this.AssociatedObject).ItemContainerGenerator.ContainerFromItem(Cat) as TreeViewItem;
+                        if (objTreeViewItem != null)
+                        {
+                            objTreeViewItem.IsExpanded = true;
+                            // Expanding generates the child containers only after a layout pass;
+                            // without it, ContainerFromItem finds nothing for the children in
+                            // ExpandChildNode.
+                            objTreeView.UpdateLayout();
+                            ExpandChildNode(objTreeViewItem, Cat);
+                        }
                     }
                 }
             }
@@ -97,10 +100,13 @@ namespace Behaviors
                 objCat = item.AllChildren().Where(objTempCategory => objTempCategory.IsSelected).FirstOrDefault();
                 if (objCat != null)
                 {
-                    TreeViewItem _objTreeViewItem = (TreeViewItem)objTreeViewItem.ItemContainerGenerator.ContainerFromItem(item);
-                    _objTreeViewItem.IsExpanded = true;
-                    objTreeView.UpdateLayout();
-                    ExpandChildNode(_objTreeViewItem, item);
+                    TreeViewItem _objTreeViewItem = objTreeViewItem.ItemContainerGenerator.ContainerFromItem(item) as TreeViewItem;
+                    if (_objTreeViewItem != null)
+                    {
+                        _objTreeViewItem.IsExpanded = true;
+                        objTreeView.UpdateLayout();
+                        ExpandChildNode(_objTreeViewItem, item);
+                    }
                 }
             }
         }
