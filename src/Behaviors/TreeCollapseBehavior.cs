@@ -3,7 +3,6 @@ namespace Behaviors
     #region using directives
 
     using System.ComponentModel;
-    using System.Linq;
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Interactivity;
@@ -46,10 +45,6 @@ namespace Behaviors
 
                 foreach (Category objCategory in objCat)
                 {
-                    var colAllCategory = objCategory.AllChildren().Select(objCategory1 => objCategory1);
-
-                    var objAll = colAllCategory.FirstOrDefault();
-
                     var objTreeViewItem = this.objTreeView.ItemContainerGenerator.ContainerFromItem(objCategory) as TreeViewItem;
                     if (objTreeViewItem != null)
                     {
@@ -65,10 +60,6 @@ namespace Behaviors
         {
             foreach (Category objCategory in Cat.Categories)
             {
-                var colAllCategory = objCategory.AllChildren().Select(objCategory1 => objCategory1);
-
-                var objAll = colAllCategory.FirstOrDefault();
-
                 var objChildTreeViewItem = objTreeViewItem.ItemContainerGenerator.ContainerFromItem(objCategory) as TreeViewItem;
 
                 if (objChildTreeViewItem != null)
