@@ -71,7 +71,7 @@ namespace Behaviors
                     objCat = Cat.AllChildren().Where(objCategory => objCategory.IsSelected).FirstOrDefault();
                     if (objCat != null)
                     {
-                        TreeViewItem objTreeViewItem = ((TreeView)this.AssociatedObject).ItemContainerGenerator.ContainerFromItem(Cat) as TreeViewItem;
+                        TreeViewItem objTreeViewItem = objTreeView.ItemContainerGenerator.ContainerFromItem(Cat) as TreeViewItem;
                         if (objTreeViewItem != null)
                         {
                             objTreeViewItem.IsExpanded = true;
