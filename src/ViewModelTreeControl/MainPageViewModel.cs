@@ -120,7 +120,7 @@ namespace ViewModelTreeControl
             {
                 // Deselects each root node itself.
                 Cat.IsSelected = false;
-                List<Category> selItemQ = Cat.AllChildren().Where(objCategory => objCategory.IsSelected = false).ToList();
+                Cat.AllChildren().Where(objCategory => objCategory.IsSelected = false).ToList();
             }
             ExpandSelectedTreeNodes = false;
             // Raised explicitly because the setter raises nothing when the value is already false.
